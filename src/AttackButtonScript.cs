@@ -94,7 +94,7 @@ public class AttackButtonScript : MonoBehaviour {
 		// the button handlers read this same field.
 		Player = GameObject.FindWithTag ("Player");
 		if (Input.GetKeyDown ("space")) {
-		if (Application.loadedLevelName == "Level2" || Application.loadedLevelName == "Level4" || Application.loadedLevelName == "Level6" ||Application.loadedLevelName == "Level7") {
+		if (Application.loadedLevelName == "Level2" || Application.loadedLevelName == "Level4" || Application.loadedLevelName == "Level6" ||Application.loadedLevelName == "Level7" ||Application.loadedLevelName == "Level9") {
 				mAudioScript.playMusic (6);
 				Player.animation.Play ("attackNail");
 	

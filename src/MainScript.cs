@@ -39,7 +39,7 @@ public class MainScript : MonoBehaviour {
 	
 	// Use this for initialization
 	void Start () {
-	GssAdSdk.MelrovikAds.destroyBanners();
+	GssAdSdk.TenlogixAds.destroyBanners();
 
 		Time.timeScale = 1f;
 		int Ads = PlayerPrefs.GetInt("Ads");
@@ -50,7 +50,7 @@ public class MainScript : MonoBehaviour {
 		if (Ads%2==0)
 		{
 			
-			GssAdSdk.MelrovikAds.getInterestitial("GamePlay", "pictureZone");
+			GssAdSdk.TenlogixAds.getInterestitial("GamePlay", "pictureZone");
 			Ads = Ads + 1;
 			
 			PlayerPrefs.SetInt("Ads",Ads);
@@ -65,7 +65,7 @@ public class MainScript : MonoBehaviour {
 			if (Adsss%2==0)
 			{
 				
-				GssAdSdk.MelrovikAds.getInterestitial("MainMenu", "pictureZone");
+				GssAdSdk.TenlogixAds.getInterestitial("MainMenu", "pictureZone");
 				Adsss = Adsss + 1;
 				PlayerPrefs.SetInt("Adsss",Adsss);
 				
@@ -73,7 +73,7 @@ public class MainScript : MonoBehaviour {
 			else if (Adsss%2==1)
 			{
 				
-				GssAdSdk.MelrovikAds.getInterestitial("GamePlay1", "pictureZone");
+				GssAdSdk.TenlogixAds.getInterestitial("GamePlay1", "pictureZone");
 				Adsss = Adsss + 1;
 				PlayerPrefs.SetInt("Adsss",Adsss);
 			}
@@ -143,7 +143,7 @@ public class MainScript : MonoBehaviour {
 		if (Ads%2==0)
 		{
 			
-			GssAdSdk.MelrovikAds.getInterestitial("GamePlay", "pictureZone");
+			GssAdSdk.TenlogixAds.getInterestitial("GamePlay", "pictureZone");
 			Ads = Ads + 1;
 			
 			PlayerPrefs.SetInt("Ads",Ads);
@@ -158,7 +158,7 @@ public class MainScript : MonoBehaviour {
 			if (Adsss%2==0)
 			{
 				
-				GssAdSdk.MelrovikAds.getInterestitial("MainMenu", "pictureZone");
+				GssAdSdk.TenlogixAds.getInterestitial("MainMenu", "pictureZone");
 				Adsss = Adsss + 1;
 				PlayerPrefs.SetInt("Adsss",Adsss);
 				
@@ -166,7 +166,7 @@ public class MainScript : MonoBehaviour {
 			else if (Adsss%2==1)
 			{
 				
-				GssAdSdk.MelrovikAds.getInterestitial("GamePlay1", "pictureZone");
+				GssAdSdk.TenlogixAds.getInterestitial("GamePlay1", "pictureZone");
 				Adsss = Adsss + 1;
 				PlayerPrefs.SetInt("Adsss",Adsss);
 			}
