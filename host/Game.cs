@@ -109,7 +109,7 @@ public static class Game
 			if (w[0] == "load" && w.Length == 2) Load(w[1]);
 			else if (w[0] == "key" && w.Length == 2) Key(w[1]);
 			else if (w[0] == "wait" && w.Length == 2) Wait(number(1));
-			else if (w[0] != "click" && w[0] != "hold" && w[0] != "show") Console.WriteLine("unknown command: " + line);
+			else if (w.Length < 2 || w[0] != "click" && w[0] != "hold" && w[0] != "show") Console.WriteLine("unknown command: " + line);
 			else if (o == null) Console.WriteLine("no object named " + w[1]);
 			else if (w[0] == "click" && w.Length == 2) Click(w[1]);
 			else if (w[0] == "hold" && w.Length == 5) Hold(w[1], number(2), number(3), number(4));
