@@ -185,7 +185,7 @@ public static class Scenes
 		Sound("LevelSuccess");
 		Sound("LevelFail");
 		Script<ArrowMovement>(Make("Arrow", null, 0f, 3f, 5f));
-		Prop("Wall", -3f);
+		Prop("Wall", -3f).hitClip = new AudioClip("hit", 1f);
 		Prop("Umbrella", 3f);
 
 		GameObject main = Make("MainScript");
@@ -197,14 +197,14 @@ public static class Scenes
 		Animal(n);
 	}
 
-	static void Prop(string tag, float x)
+	static Collisionwithobjects Prop(string tag, float x)
 	{
 		GameObject prop = Make(tag, null, x, 0f, 10f, tag);
 		prop.AddComponent<BoxCollider>().size = new Vector3(2f, 2f, 1f);
 		Collisionwithobjects scoring = Script<Collisionwithobjects>(prop);
 		scoring.score = 50;
 		scoring.textdisplay = named["PropText"];
-		scoring.hitClip = new AudioClip("hit", 1f);
+		return scoring;
 	}
 
 	/// <summary>

@@ -162,10 +162,8 @@ public class CheetahBehaviour : MonoBehaviour
         }
 		IEnumerator  Normalizing ()
 		{
-			// This runs before the first yield, inside the StartCoroutine call, so the flag set in
-			// InitializeDeath is cleared in that same frame.
-			StaticVariables.isDeathAppear=false;
 			yield return new WaitForSeconds (Source.animation ["attack"].length);	
+			StaticVariables.isDeathAppear=false;
 			Time.timeScale = 1;	
 			SideCamera.SetActive (false);
 			MainCamera.SetActive (true);

@@ -14,10 +14,9 @@ public class Collisionwithobjects : MonoBehaviour
 		private AudioSource hitSound;
 		public AudioClip hitClip;
 		/// <summary>
-		/// Static, so it is shared by every instance. destroyObj removes whichever object was
-		/// stored last.
+		/// The object that destroyObj removes: this instance's own.
 		/// </summary>
-		static GameObject objtoremove;
+		GameObject objtoremove;
 		GameObject Blood;
 		GameObject wallhit;
 		GameObject steelhit;
@@ -74,7 +73,7 @@ public class Collisionwithobjects : MonoBehaviour
 										&& !transform.collider.tag.Equals ("Dog")
 										&& !transform.collider.tag.Equals ("Sheep")
 										&& !transform.collider.tag.Equals ("Wolf")
-										&& !transform.collider.tag.Equals ("Hen")) {
+										&& !transform.collider.tag.Equals ("Hen") && hitSound != null) {
 										hitSound.Play ();
 								}
 				 

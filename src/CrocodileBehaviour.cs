@@ -166,8 +166,8 @@ public class CrocodileBehaviour : MonoBehaviour
 		}
 		IEnumerator Normalizing ()
 		{
-				StaticVariables.isDeathAppear = false;
 				yield return new WaitForSeconds (Source.animation ["attack"].length);
+				StaticVariables.isDeathAppear = false;
 				Time.timeScale = 1f;
 				SideCamera.SetActive (false);
 				MainCamera.SetActive (true);

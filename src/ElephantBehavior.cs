@@ -24,8 +24,8 @@ public class ElephantBehavior : MonoBehaviour {
 	void Update () {
 		float distance = Vector3.Distance(Source.transform.position,gameObject.transform.position);
 		// isDeerDeath is cleared on each hit, so one trigger entry yields at most one 25-point
-		// hit; four entries kill it.
-		if(Source.animation.IsPlaying("attackNail") && isDeerDeath )
+		// hit; four entries kill it, and once dead it takes no more.
+		if(Source.animation.IsPlaying("attackNail") && isDeerDeath && Health > 0)
 		{
 			isDeerDeath = false;
 			Health = Health - 25;
@@ -33,14 +33,15 @@ public class ElephantBehavior : MonoBehaviour {
 			{
 				Health = 0;
 				 gameObject.animation.Play("death");
-				// Health stays clamped at 0, but later re-entries during the 4-second destroy
-				// delay can call InitializeDeath again.
+				// Health stays clamped at 0, so later re-entries during the 4-second destroy
+				// delay take no hit.
 				InitializeDeath();
 			}
 		}
 		if(distance  < 8)
 		{
 			iTween.LookTo(gameObject, Source.transform.position, 2.0f);
+			if(Health > 0)
 			gameObject.animation.Play("TuskComboAttack");
 		}
 		// waitingHealth gates damage to 10 every 5 seconds while the attack animation plays.
@@ -66,7 +67,7 @@ public class ElephantBehavior : MonoBehaviour {
 		}
 	}
 	void OnTriggerExit(Collider other) {
-		if(other.collider.tag == "Player")
+		if(other.collider.tag == "Player" && Health > 0)
 		{
 			gameObject.animation.Play("idle");
 			isDeerDeath = false;

@@ -34,9 +34,8 @@ public class ElephantBehavior1 : MonoBehaviour {
 		{
 			isDeerDeath = false;
 			Health = Health - 25;
-			// Health is not clamped here and DeathTrue is never reset, but below zero further hits
-			// still re-run InitializeDeath while contact continues.
-			if(Health <= 0)
+			// Health is not clamped here; DeathTrue keeps further hits from re-running InitializeDeath.
+			if(Health <= 0 && !DeathTrue)
 			{
 				DeathTrue = true;
 				 gameObject.animation.Play("death");

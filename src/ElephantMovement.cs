@@ -188,9 +188,8 @@ public class ElephantMovement : MonoBehaviour {
 		}
 		IEnumerator Normalizing()
 		{
-			StaticVariables.isDeathAppear=false;
-			
 			yield return new WaitForSeconds(Source.animation["attack"].length);
+			StaticVariables.isDeathAppear=false;
 			
 			Time.timeScale = 1f;
 			SideCamera.SetActive(false);

@@ -11,6 +11,7 @@ public class PlayerJoyStick : MonoBehaviour {
 	private CharacterController controller;
 	public GameObject MainCamera;
 	private int touchToWatch = -1;
+	private int fingerId = -1;
 	private bool isMovingBackWard;
 	public float maxJoyDelta = 0.05f;
 	private Vector3 joystickOrigionalpos;
@@ -51,6 +52,7 @@ public class PlayerJoyStick : MonoBehaviour {
 						isJoyStickTouched = true;
 						StaticVariables.isTouchPressed = true;
 						touchToWatch = i;
+						fingerId = Input.GetTouch (i).fingerId;
 						break;
 					}
 				}
@@ -64,8 +66,14 @@ public class PlayerJoyStick : MonoBehaviour {
 		}
 
 		if (isJoyStickTouched && Input.touchCount > 0) {
-			// If touch 0 leaves the left quarter of the screen, the stick is released.
-			if(Input.GetTouch (0).position.x<Screen.width/4){
+			// The watched finger's index shifts as other fingers lift, so it is found again by id.
+			touchToWatch = -1;
+			for (int i=0; i<Input.touchCount; i++) {
+				if (Input.GetTouch (i).fingerId == fingerId)
+					touchToWatch = i;
+			}
+			// If the watched finger leaves the left quarter of the screen or lifts, the stick is released.
+			if(touchToWatch >= 0 && Input.GetTouch (touchToWatch).position.x<Screen.width/4){
 			joyTrans.position = moveJoyStick ();
 			moveHorseWithRotation ();
 			}else{

@@ -116,8 +116,9 @@ public class PlayerJoyStickMouse : MonoBehaviour
 		if (this.isJoyStickTouched)
 		{
 			// Only the left quarter of the screen drives the joystick (x below 270 on a 1080-wide
-			// screen). Past it the knob returns to rest.
-			if (Input.mousePosition.x < (float)(Screen.width / 4))
+			// screen). Past it the knob returns to rest. On mobile the joystick's own touch is tested.
+			float x = (Application.platform == RuntimePlatform.Android || Application.platform == RuntimePlatform.IPhonePlayer) ? this.TouchPosition.x : Input.mousePosition.x;
+			if (x < (float)(Screen.width / 4))
 			{
 				this.joyTrans.position = this.moveJoyStick();
 				this.moveHorseWithRotation();

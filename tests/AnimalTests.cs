@@ -82,6 +82,18 @@ public class AnimalTests
 				Game.Wait(1.2f);
 			}
 			Assert.Equal(1, StaticVariables.NoofAnimalsDied);
+			Assert.Equal(c[0] == 6, StaticVariables.isDeathAppear);
+			Assert.True(O("Elephant").animation.IsPlaying("death"));
+			// Leaving, coming back and clawing again before it is removed neither counts it again
+			// nor stops its death clip.
+			MovePlayer(0f, -1000f);
+			Frame();
+			O("Player").transform.position = O("Elephant").transform.position;
+			Frame();
+			Game.Key("space");
+			Game.Wait(0.3f);
+			Assert.Equal(1, StaticVariables.NoofAnimalsDied);
+			Assert.True(O("Elephant").animation.IsPlaying("death"));
 		}
 	}
 
@@ -96,5 +108,15 @@ public class AnimalTests
 		Assert.True(Said("sound: hit") && O("wallhit(Clone)") != null);
 		Game.Wait(1.6f);
 		Assert.Equal("", Get<TextMesh>("PropText").text);
+		// Two vehicles hit within a second are both removed, and one without a hit clip scores too.
+		Level(1);
+		O("Wall").tag = O("Umbrella").tag = "Car";
+		MovePlayer(-3f, 8.5f);
+		Frame();
+		MovePlayer(3f, 8.5f);
+		Frame();
+		Game.Wait(1.1f);
+		Assert.True(O("Wall") == null && O("Umbrella") == null);
+		Assert.Equal("200", Get<TextMesh>("Score").text);
 	}
 }

@@ -241,6 +241,24 @@ public class LevelTests
 		Game.Hold("Joystick", 0f, 40f, 1f);
 		Assert.InRange(O("Player").transform.position.z, 0.3f, 1f);
 		Assert.True(O("Player").animation.IsPlaying("idle"));
+		// A second finger steers while the first rests on the right side, and goes on when the first lifts.
+		Vector3 stick = Game.ScreenPoint(O("Joystick"));
+		float z = O("Player").transform.position.z;
+		Engine.Pointer(true, new Vector3(Screen.width - 10f, 10f, 0f));
+		Engine.Finger(1, true, stick);
+		Frame();
+		Engine.Finger(1, true, stick + new Vector3(0f, 40f, 0f));
+		Game.Wait(0.5f);
+		Assert.InRange(O("Player").transform.position.z - z, 0.2f, 0.3f);
+		Engine.Pointer(false, Vector3.zero);
+		Game.Wait(0.5f);
+		Assert.InRange(O("Player").transform.position.z - z, 0.45f, 0.55f);
+		// Lifting the steering finger while another stays releases the stick.
+		Engine.Pointer(true, new Vector3(Screen.width - 10f, 10f, 0f));
+		Engine.Finger(1, false, stick);
+		Game.Wait(0.5f);
+		Assert.True(O("Player").animation.IsPlaying("idle"));
+		Assert.DoesNotContain(Engine.Reports, line => line.StartsWith("error"));
 	}
 
 	[Fact]

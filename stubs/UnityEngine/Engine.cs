@@ -67,6 +67,8 @@ namespace UnityEngine
 			HasQuit = false;
 			Time.timeScale = 1f;
 			Input.down = Input.wasDown = false;
+			Input.fingers.Clear();
+			Input.lastFingers.Clear();
 			Input.keys.Clear();
 			Input.lastKeys.Clear();
 		}
@@ -75,6 +77,15 @@ namespace UnityEngine
 		{
 			Input.down = down;
 			Input.pointer = at;
+		}
+
+		/// <summary>
+		/// Puts finger id (1 and up; the pointer is finger 0) down at a screen point, or lifts it.
+		/// </summary>
+		public static void Finger(int id, bool down, Vector3 at)
+		{
+			if (down) Input.fingers[id] = at;
+			else Input.fingers.Remove(id);
 		}
 
 		public static void Key(string name, bool held)

@@ -28,13 +28,15 @@ namespace UnityEngine
 	}
 
 	/// <summary>
-	/// One pointer and the held keys, set by the host; on Android the pointer is touch 0, elsewhere
-	/// the mouse. A Down or Up is true for the one frame of the change.
+	/// One pointer and the held keys, set by the host; on Android the pointer is finger 0, elsewhere
+	/// the mouse. More fingers can touch beside it. A Down, Up, Began or Ended is true for the one
+	/// frame of the change.
 	/// </summary>
 	public static class Input
 	{
 		internal static bool down, wasDown;
 		internal static Vector3 pointer, lastPointer;
+		internal static SortedDictionary<int, Vector3> fingers = new SortedDictionary<int, Vector3>(), lastFingers = new SortedDictionary<int, Vector3>();
 		internal static HashSet<string> keys = new HashSet<string>(), lastKeys = new HashSet<string>();
 
 		static bool Touching { get { return Application.platform == RuntimePlatform.Android; } }
@@ -47,19 +49,39 @@ namespace UnityEngine
 		public static bool GetKeyDown(string name) { return keys.Contains(name) && !lastKeys.Contains(name); }
 		public static bool GetKeyDown(KeyCode key) { return GetKeyDown(key.ToString().ToLowerInvariant()); }
 
-		public static int touchCount { get { return Touching && (down || wasDown) ? 1 : 0; } }
+		public static int touchCount { get { return Touches().Count; } }
 
-		public static Touch GetTouch(int index)
+		public static Touch GetTouch(int index) { return Touches()[index]; }
+
+		/// <summary>
+		/// The touches by finger id; a lifted finger stays one frame, Ended.
+		/// </summary>
+		static List<Touch> Touches()
 		{
-			TouchPhase phase = !down ? TouchPhase.Ended : !wasDown ? TouchPhase.Began
-				: Vector3.Distance(pointer, lastPointer) > 0f ? TouchPhase.Moved : TouchPhase.Stationary;
-			return new Touch { position = pointer, phase = phase, fingerId = index };
+			List<Touch> touches = new List<Touch>();
+			if (!Touching) return touches;
+			if (down || wasDown) touches.Add(Finger(0, down, wasDown, pointer, lastPointer));
+			foreach (int id in lastFingers.Keys.Union(fingers.Keys).OrderBy(id => id))
+			{
+				Vector3 at, last;
+				bool held = fingers.TryGetValue(id, out at), was = lastFingers.TryGetValue(id, out last);
+				touches.Add(Finger(id, held, was, held ? at : last, last));
+			}
+			return touches;
+		}
+
+		static Touch Finger(int id, bool held, bool was, Vector3 at, Vector3 last)
+		{
+			TouchPhase phase = !held ? TouchPhase.Ended : !was ? TouchPhase.Began
+				: Vector3.Distance(at, last) > 0f ? TouchPhase.Moved : TouchPhase.Stationary;
+			return new Touch { position = at, phase = phase, fingerId = id };
 		}
 
 		internal static void EndFrame()
 		{
 			wasDown = down;
 			lastPointer = pointer;
+			lastFingers = new SortedDictionary<int, Vector3>(fingers);
 			lastKeys = new HashSet<string>(keys);
 		}
 	}
