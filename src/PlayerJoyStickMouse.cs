@@ -118,7 +118,7 @@ public class PlayerJoyStickMouse : MonoBehaviour
 			// Only the left quarter of the screen drives the joystick (x below 270 on a 1080-wide
 			// screen). Past it the knob returns to rest. On mobile the joystick's own touch is tested.
 			float x = (Application.platform == RuntimePlatform.Android || Application.platform == RuntimePlatform.IPhonePlayer) ? this.TouchPosition.x : Input.mousePosition.x;
-			if (x < (float)(Screen.width / 4))
+			if (x < Screen.width / 4)
 			{
 				this.joyTrans.position = this.moveJoyStick();
 				this.moveHorseWithRotation();
@@ -134,21 +134,21 @@ public class PlayerJoyStickMouse : MonoBehaviour
 
 	private Vector3 moveJoyStick()
 	{
-		float num = Input.mousePosition.x / (float)Screen.width;
-		float num2 = Input.mousePosition.y / (float)Screen.height;
+		float x = Input.mousePosition.x / Screen.width;
+		float y = Input.mousePosition.y / Screen.height;
 		if (Application.platform == RuntimePlatform.Android || Application.platform == RuntimePlatform.IPhonePlayer)
 		{
-			num = this.TouchPosition.x / (float)Screen.width;
-			num2 = this.TouchPosition.y / (float)Screen.height;
+			x = this.TouchPosition.x / Screen.width;
+			y = this.TouchPosition.y / Screen.height;
 		}
 		// The offset from rest is clamped to maxJoyDelta. With 0.05, a touch 0.1 right of rest
 		// puts the knob 0.05 right.
-		Vector3 vector = Vector3.ClampMagnitude(new Vector3(num - this.joystickOrigionalpos.x, num2 - this.joystickOrigionalpos.y, 0f), this.maxJoyDelta) + this.joystickOrigionalpos;
+		Vector3 tempPos = Vector3.ClampMagnitude(new Vector3(x - this.joystickOrigionalpos.x, y - this.joystickOrigionalpos.y, 0f), this.maxJoyDelta) + this.joystickOrigionalpos;
 		// Screen y maps to -x and screen x maps to z. Only z is used later, to turn the player.
-		this.joyDelta = new Vector3(-1f * (vector.y - this.joystickOrigionalpos.y), 0f, vector.x - this.joystickOrigionalpos.x);
-		this.distanceSpeed = Vector3.Distance(vector, this.joystickOrigionalpos);
+		this.joyDelta = new Vector3(-1f * (tempPos.y - this.joystickOrigionalpos.y), 0f, tempPos.x - this.joystickOrigionalpos.x);
+		this.distanceSpeed = Vector3.Distance(tempPos, this.joystickOrigionalpos);
 		// A knob below viewport y 0.11 counts as moving backward.
-		if ((double)this.joyTrans.position.y < 0.11)
+		if (this.joyTrans.position.y < 0.11)
 		{
 			this.isMovingBackWard = true;
 		}
@@ -158,22 +158,22 @@ public class PlayerJoyStickMouse : MonoBehaviour
 		}
 		// Bands: below 0.04 is walkback at 2, 0.04 to 0.07 is walk at 1.5, above 0.07 is run at 3.
 		// With maxJoyDelta at 0.05, the run band is never reached.
-		if ((double)this.distanceSpeed < 0.04 || this.isMovingBackWard)
+		if (this.distanceSpeed < 0.04 || this.isMovingBackWard)
 		{
 			this.speed = 2f;
 			this.runWalkAnim(2);
 		}
-		else if ((double)this.distanceSpeed >= 0.04 && (double)this.distanceSpeed <= 0.07)
+		else if (this.distanceSpeed >= 0.04 && this.distanceSpeed <= 0.07)
 		{
 			this.speed = 1.5f;
 			this.runWalkAnim(0);
 		}
-		else if ((double)this.distanceSpeed > 0.07)
+		else if (this.distanceSpeed > 0.07)
 		{
 			this.speed = 3f;
 			this.runWalkAnim(1);
 		}
-		return vector;
+		return tempPos;
 	}
 
 	public void runIdleAnim()
