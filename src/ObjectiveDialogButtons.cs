@@ -21,17 +21,17 @@ public class ObjectiveDialogButtons : MonoBehaviour
 		if (OK != null)
 		{
 			// The click sound plays on touch down, and the dialog only closes on touch up.
-			this.OK.GetComponent<DialogButton>().TouchDown_Click_Event += new System.Action<GameObject>(this.restartClickListener);
-			this.OK.GetComponent<DialogButton>().TouchUp_Click_Event += new System.Action<GameObject>(this.restartUpClickListener);
+			this.OK.GetComponent<DialogButton>().TouchDown_Click_Event += this.OKClickListener;
+			this.OK.GetComponent<DialogButton>().TouchUp_Click_Event += this.OKUpClickListener;
 		}
 	}
 
-	private void restartClickListener(GameObject sender)
+	private void OKClickListener(GameObject sender)
 	{
 		this.mAudioScript.playButtonClickSound();
 	}
 
-	private void restartUpClickListener(GameObject sender)
+	private void OKUpClickListener(GameObject sender)
 	{
 		// Closing the objective dialog hands input back to the controls and the pause button.
 		this.objectiveDialog.SetActive(false);

@@ -24,18 +24,18 @@ public class PauseMenuButtons : MonoBehaviour
 		{
 			// Each button plays its sound on touch down and acts on touch up. A button left
 			// unassigned is not wired at all.
-			this.MainMenuButton.GetComponent<DialogButton>().TouchDown_Click_Event += new System.Action<GameObject>(this.MainMenuClickListener);
-			this.MainMenuButton.GetComponent<DialogButton>().TouchUp_Click_Event += new System.Action<GameObject>(this.MainMenuUpClickListener);
+			this.MainMenuButton.GetComponent<DialogButton>().TouchDown_Click_Event += this.MainMenuClickListener;
+			this.MainMenuButton.GetComponent<DialogButton>().TouchUp_Click_Event += this.MainMenuUpClickListener;
 		}
 		if (this.restart != null)
 		{
-			this.restart.GetComponent<DialogButton>().TouchDown_Click_Event += new System.Action<GameObject>(this.restartClickListener);
-			this.restart.GetComponent<DialogButton>().TouchUp_Click_Event += new System.Action<GameObject>(this.restartUpClickListener);
+			this.restart.GetComponent<DialogButton>().TouchDown_Click_Event += this.restartClickListener;
+			this.restart.GetComponent<DialogButton>().TouchUp_Click_Event += this.restartUpClickListener;
 		}
 		if (this.resume != null)
 		{
-			this.resume.GetComponent<DialogButton>().TouchDown_Click_Event += new System.Action<GameObject>(this.resumeClickListener);
-			this.resume.GetComponent<DialogButton>().TouchUp_Click_Event += new System.Action<GameObject>(this.resumeUpClickListener);
+			this.resume.GetComponent<DialogButton>().TouchDown_Click_Event += this.resumeClickListener;
+			this.resume.GetComponent<DialogButton>().TouchUp_Click_Event += this.resumeUpClickListener;
 		}
 	}
 

@@ -15,13 +15,13 @@ public class RateUsMenuButtons : MonoBehaviour
 	{
 		if (this.NotNow != null)
 		{
-			this.NotNow.GetComponent<DialogButton>().TouchDown_Click_Event += new System.Action<GameObject>(this.NotNowClickListener);
-			this.NotNow.GetComponent<DialogButton>().TouchUp_Click_Event += new System.Action<GameObject>(this.NotNowUpClickListener);
+			this.NotNow.GetComponent<DialogButton>().TouchDown_Click_Event += this.NotNowClickListener;
+			this.NotNow.GetComponent<DialogButton>().TouchUp_Click_Event += this.NotNowUpClickListener;
 		}
 		if (this.Rate != null)
 		{
-			this.Rate.GetComponent<DialogButton>().TouchDown_Click_Event += new System.Action<GameObject>(this.RateClickListener);
-			this.Rate.GetComponent<DialogButton>().TouchUp_Click_Event += new System.Action<GameObject>(this.RateUpClickListener);
+			this.Rate.GetComponent<DialogButton>().TouchDown_Click_Event += this.RateClickListener;
+			this.Rate.GetComponent<DialogButton>().TouchUp_Click_Event += this.RateUpClickListener;
 		}
 		// Looked up by name. Both touch-down handlers play its audio only when effects are on.
 		this.btnClick = GameObject.Find("btnClickSound");
