@@ -74,7 +74,7 @@ public class DialogButton : MonoBehaviour
 		
 		// Cached once; Normal, Selected and every press path assume a SpriteRenderer on this
 		// object.
-		render = (SpriteRenderer) gameObject.GetComponent<SpriteRenderer>().renderer;
+		render = gameObject.GetComponent<SpriteRenderer>();
 		
 	}
 

@@ -54,9 +54,7 @@ namespace UnityEngine
 		}
 	}
 
-	public class Renderer : Behaviour { }
-
-	public class SpriteRenderer : Renderer
+	public class SpriteRenderer : Behaviour
 	{
 		public Sprite sprite;
 	}
