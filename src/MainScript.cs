@@ -248,8 +248,7 @@ public class MainScript : MonoBehaviour {
 			
 			
 			
-			var Time1 =  ToHoursMinutesSeconds(TargetTime);
-			TimeText.text = Time1.ToString();
+			TimeText.text = ToHoursMinutesSeconds(TargetTime);
 		}
 		
 		
@@ -287,14 +286,9 @@ public class MainScript : MonoBehaviour {
 	string ToHoursMinutesSeconds(float seconds)
 	{
 		float hsecs = seconds % 60;
-		float secs = (hsecs*1000);
-		secs %= 100;
 		
 		int minutes = (int) seconds / 60;
-		int hours = minutes / 60;
 		
-		string delim = " ";
-		delim =":";
 		return string.Format(ToDualDigit (minutes) + ":" + ToDualDigit((int) hsecs));
 	}
 
@@ -304,14 +298,9 @@ public class MainScript : MonoBehaviour {
 	string ToMinutesSeconds(float seconds)
 	{
 		float hsecs = seconds % 60;
-		float secs = (hsecs*1000);
-		secs %= 100;
 		
 		int minutes = (int) seconds / 60;
-		int hours = minutes / 60;
 		
-		string delim = " ";
-		delim =":";
 		if (!(ToDualDigit((int)hsecs).Equals ("00"))) {
 						return string.Format ("{0}" + " Min, " + ToDualDigit ((int)hsecs) + " Sec", ToDualDigit (minutes));
 				} else {
