@@ -8,8 +8,8 @@ public class CheetahBehaviour : MonoBehaviour
 		public GameObject Source;
 		public GameObject Red;
 		public GameObject Black;
-		bool isDeerDeath;
-		bool isDeerRun;
+		bool isHitArmed;
+		bool isChasing;
 		bool DeathTrue;
 		bool isStoprun;
 		bool oneTimeAttack = true;
@@ -38,10 +38,10 @@ public class CheetahBehaviour : MonoBehaviour
 		void Update ()
 		{
 				float dist = Vector3.Distance (Source.transform.position, gameObject.transform.position);
-				// Once the player comes within 50 units the chase starts, and isDeerRun is never
+				// Once the player comes within 50 units the chase starts, and isChasing is never
 				// cleared.
 				if (dist < 50) {
-						isDeerRun = true;
+						isChasing = true;
 				}
 				if (dist <= 5 && isBite) {
 						isBite = false;
@@ -55,7 +55,7 @@ public class CheetahBehaviour : MonoBehaviour
 				if (dist > 50 && !isStoprun) {
 						gameObject.animation.Play ("idle");
 				}
-				if (isDeerRun) {
+				if (isChasing) {
 			
 						if (!isStoprun) {
 								gameObject.animation.Play ("run");
@@ -63,10 +63,10 @@ public class CheetahBehaviour : MonoBehaviour
 						gameObject.GetComponent<NavMeshAgent> ().destination = EnemyHuntPos.position;
 						
 				}
-				if (Source.animation.IsPlaying ("attackNail") && isDeerDeath) {
+				if (Source.animation.IsPlaying ("attackNail") && isHitArmed) {
 						// Cleared so one attackNail counts as one 10-point hit; OnTriggerEnter, or
 						// OnTriggerStay every 5 s, arms it again.
-						isDeerDeath = false;
+						isHitArmed = false;
 						Health = Health - 10;	
 						float x = Health;
 						// Bar width scale: Health 100 gives 0.1, 90 gives 0.09.
@@ -110,7 +110,7 @@ public class CheetahBehaviour : MonoBehaviour
         {
                 if (other.collider.tag == "Player") {
 			
-						isDeerDeath = true;
+						isHitArmed = true;
 			
 		}
 
@@ -119,7 +119,7 @@ public class CheetahBehaviour : MonoBehaviour
 		{
                 if (other.collider.tag == "Player" && oneTimeAttack) {
 			oneTimeAttack=false;
-						isDeerDeath = true;
+						isHitArmed = true;
 
 						Invoke ("AgainAttack", 5);
 			
@@ -134,7 +134,7 @@ public class CheetahBehaviour : MonoBehaviour
 		{
                 if (other.collider.tag == "Player") {
 			
-						isDeerDeath = false;	
+						isHitArmed = false;	
 			gameObject.animation.Play("run");
 		} 
 		}

@@ -18,8 +18,8 @@ public class CrocodileBehaviour : MonoBehaviour
 		public GameObject AttackButton;
 		public GameObject Bars;
 		public GameObject Skip;
-		bool isDeerDeath = false;
-		bool isDeerRun = false;
+		bool isHitArmed = false;
+		bool isChasing = false;
 		bool oneTimeAttack = true;
 		bool isBite = true;
 		bool oneDeath = true;
@@ -41,32 +41,32 @@ public class CrocodileBehaviour : MonoBehaviour
 		{
 				
 				Source = GameObject.FindWithTag ("Player");
-				float DistanceToDeer = Vector3.Distance (Source.transform.position, gameObject.transform.position);
+				float distance = Vector3.Distance (Source.transform.position, gameObject.transform.position);
 				
 				// Bands: under 50 chase, 10 or less bite, over 50 play the swim animation.
-				if (DistanceToDeer < 50) {
-						isDeerRun = true;
+				if (distance < 50) {
+						isChasing = true;
 				} else {
-						isDeerRun = false;
+						isChasing = false;
 				}
 				
-				if (DistanceToDeer <= 10 && isBite) {
+				if (distance <= 10 && isBite) {
 						isBite = false;
 						mAudioScript.playMusic (1);
 						if (!DeathTrue)
 								gameObject.animation.Play ("biteHigh");
 						Invoke ("BiteAgain", 4);
 				}
-				if (DistanceToDeer > 10 && DistanceToDeer > 50) {
+				if (distance > 10 && distance > 50) {
 				
 						gameObject.animation.Play ("swim");
 				}
-				if (isDeerRun) {
+				if (isChasing) {
 						GetComponent<NavMeshAgent> ().destination = EnemyHuntPos.position;
 			
 				}
-				if (Source.animation.IsPlaying ("attackNail") && isDeerDeath) {
-						isDeerDeath = false;
+				if (Source.animation.IsPlaying ("attackNail") && isHitArmed) {
+						isHitArmed = false;
 						// Health starts at 100 and each hit costs 50, so the second hit kills. The
 						// bar x-scale is Health/200: 0.25 after one hit, 0 at death.
 						Health -= 50;
@@ -114,7 +114,7 @@ public class CrocodileBehaviour : MonoBehaviour
 		{
 				if (other.collider.tag == "Player") {
 			
-						isDeerDeath = true;
+						isHitArmed = true;
 				}
 		}
 		void OnTriggerStay (Collider other)
@@ -127,7 +127,7 @@ public class CrocodileBehaviour : MonoBehaviour
 								oneTimeAttack = false;
 
 			
-								isDeerDeath = true;
+								isHitArmed = true;
 								Invoke ("AgainAttack", 5);
 						}
 				}
@@ -140,7 +140,7 @@ public class CrocodileBehaviour : MonoBehaviour
 		{
 				if (other.collider.tag == "Player") {
 		
-						isDeerDeath = false;
+						isHitArmed = false;
 						gameObject.animation.Play ("swim");
 				}
 		}

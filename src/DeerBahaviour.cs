@@ -17,7 +17,7 @@ public class DeerBahaviour : MonoBehaviour
 		public GameObject Bars;
 		int Score;
 		public NavMeshAgent mNavMeshAgent;
-		bool isDeerDeath = false;
+		bool isHitArmed = false;
 		bool oneIndex = false;
 		bool isNavMesh = false;
 		public bool isDeerRun = false;
@@ -58,8 +58,8 @@ public class DeerBahaviour : MonoBehaviour
 						isDeerRun = false;
 				}
 		
-				if (Source.animation.IsPlaying ("attack") && isDeerDeath) {
-						isDeerDeath = false;
+				if (Source.animation.IsPlaying ("attack") && isHitArmed) {
+						isHitArmed = false;
 						// The agent is disabled right after, so it does not fight the tween toward
 						// DeerHunt.
 						iTween.MoveTo (gameObject, iTween.Hash ("position", DeerHunt.position, "easeType", "linear", "speed", 20000f, "time", 1f));
@@ -93,13 +93,13 @@ public class DeerBahaviour : MonoBehaviour
 	
 				if (other.collider.tag == "Player") {
 
-						isDeerDeath = true;
+						isHitArmed = true;
 				}
 		}
 		void  OnTriggerExit (Collider other)
 		{
 				if (other.collider.tag == "Player") {
-						isDeerDeath = false;
+						isHitArmed = false;
 				}
 		}
 		void  InitializeDeath ()

@@ -14,7 +14,7 @@ public class ElephantBehavior : MonoBehaviour {
 	public GameObject AttackButton;
 	public GameObject Bars;
 	bool waitingHealth = true;
-	bool isDeerDeath = false;
+	bool isHitArmed = false;
 	int Health = 100;
 	// Use this for initialization
 	void Start () {
@@ -23,11 +23,11 @@ public class ElephantBehavior : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		float distance = Vector3.Distance(Source.transform.position,gameObject.transform.position);
-		// isDeerDeath is cleared on each hit, so one trigger entry yields at most one 25-point
+		// isHitArmed is cleared on each hit, so one trigger entry yields at most one 25-point
 		// hit; four entries kill it, and once dead it takes no more.
-		if(Source.animation.IsPlaying("attackNail") && isDeerDeath && Health > 0)
+		if(Source.animation.IsPlaying("attackNail") && isHitArmed && Health > 0)
 		{
-			isDeerDeath = false;
+			isHitArmed = false;
 			Health = Health - 25;
 			if(Health <= 0)
 			{
@@ -63,14 +63,14 @@ public class ElephantBehavior : MonoBehaviour {
 	void OnTriggerEnter(Collider other) {
 		if(other.collider.tag == "Player")
 		{
-			isDeerDeath = true;
+			isHitArmed = true;
 		}
 	}
 	void OnTriggerExit(Collider other) {
 		if(other.collider.tag == "Player" && Health > 0)
 		{
 			gameObject.animation.Play("idle");
-			isDeerDeath = false;
+			isHitArmed = false;
 		}
 	}
 

@@ -14,7 +14,7 @@ public class ElephantBehavior1 : MonoBehaviour {
 	public GameObject AttackButton;
 	public GameObject Bars;
 	bool waitingHealth = true;
-	bool isDeerDeath = false;
+	bool isHitArmed = false;
 	bool oneTimeAttack = true;
 	bool DeathTrue= false;
 	int Health = 100;
@@ -30,9 +30,9 @@ public class ElephantBehavior1 : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		float distance = Vector3.Distance(Source.transform.position,gameObject.transform.position);
-		if(Source.animation.IsPlaying("attackNail") && isDeerDeath )
+		if(Source.animation.IsPlaying("attackNail") && isHitArmed )
 		{
-			isDeerDeath = false;
+			isHitArmed = false;
 			Health = Health - 25;
 			// Health is not clamped here; DeathTrue keeps further hits from re-running InitializeDeath.
 			if(Health <= 0 && !DeathTrue)
@@ -68,7 +68,7 @@ public class ElephantBehavior1 : MonoBehaviour {
 	void OnTriggerEnter(Collider other) {
 		if(other.collider.tag == "Player")
 		{
-			isDeerDeath = true;
+			isHitArmed = true;
 		}
 	}
 	/// <summary>
@@ -79,7 +79,7 @@ public class ElephantBehavior1 : MonoBehaviour {
 		if(other.collider.tag == "Player" && oneTimeAttack)
 		{
 			oneTimeAttack=false;
-			isDeerDeath = true;
+			isHitArmed = true;
 			Invoke("AgainAttack",3);
 		}
 	}
@@ -93,7 +93,7 @@ public class ElephantBehavior1 : MonoBehaviour {
 		if(other.collider.tag == "Player" && !DeathTrue)
 		{
 			gameObject.animation.Play("idle");
-			isDeerDeath = false;
+			isHitArmed = false;
 		}
 	}
 

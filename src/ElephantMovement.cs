@@ -45,9 +45,9 @@ public class ElephantMovement : MonoBehaviour {
 	
 		bool noidle=true;
 	
-		bool isDeerDeath;
+		bool isHitArmed;
 	
-		bool isDeerRun;
+		bool isChasing;
 	
 		bool DeathTrue;
 	
@@ -63,7 +63,7 @@ public class ElephantMovement : MonoBehaviour {
 		float distance = Vector3.Distance(Source.transform.position,gameObject.transform.position);
 		if(distance<20)
 		{
-		isDeerRun=true;
+		isChasing=true;
 		}
 		// isBite lets an attack start at most once every 4 seconds. BiteAgain re-arms it, and
 		// nowalk stops the run clip from replacing the attack.
@@ -84,7 +84,7 @@ public class ElephantMovement : MonoBehaviour {
 			gameObject.animation.Play("idle");	
 			noidle=false;
 		}
-		if(isDeerRun)
+		if(isChasing)
 		{
 			GetComponent<NavMeshAgent>().destination = EnemyHuntPos.position;
 			
@@ -93,11 +93,11 @@ public class ElephantMovement : MonoBehaviour {
 			noidle=false;
 						
 		}
-		// isDeerDeath is set by trigger contact and cleared here, so one contact window costs 20
+		// isHitArmed is set by trigger contact and cleared here, so one contact window costs 20
 		// health only once. From 100, five hits reach 0.
-		if(Source.animation.IsPlaying("attackNail") && isDeerDeath)
+		if(Source.animation.IsPlaying("attackNail") && isHitArmed)
 		{
-				isDeerDeath=false;
+				isHitArmed=false;
 			Health-= 20f;
 			float R =Health;
 				// Bar width is half the health fraction, so 80 health gives an x scale of 0.4.
@@ -143,7 +143,7 @@ public class ElephantMovement : MonoBehaviour {
 		void OnTriggerEnter(Collider other)
 	{
 			if(other.collider.tag=="Player"){
-			isDeerDeath=true;}
+			isHitArmed=true;}
 	}
 	void OnTriggerStay(Collider other)
 	{
@@ -151,7 +151,7 @@ public class ElephantMovement : MonoBehaviour {
 			// the trigger.
 			if(other.collider.tag=="Player" && oneTimeAttack){
 			oneTimeAttack=false;
-			isDeerDeath=true;
+			isHitArmed=true;
 			Invoke("AgainAttack",3f);
 		}
 	}
@@ -162,7 +162,7 @@ public class ElephantMovement : MonoBehaviour {
 	void OnTriggerExit(Collider other)
 	{
 		if(other.collider.tag=="Player"&& !DeathTrue){
-			isDeerDeath=false;gameObject.animation.Play("run");}
+			isHitArmed=false;gameObject.animation.Play("run");}
 	}
 		void InitializeDeath()
 		{
