@@ -96,114 +96,114 @@ public class AudioScript : MonoBehaviour
 	/// tiger death, 6 small attack, 7 run, 8 splash, 11 howling, 12 deer, 13 elephant, 14 horse, 15
 	/// zebra.
 	/// </summary>
-	public void playMusic(int animation)
+	public void playMusic(int sound)
 	{
 		if (StaticVariables.soundsEnabled == true)
 		{
 		
 			// Most sounds ignore a call while already playing, so repeated triggers don't restart
 			// the clip.
-			if (animation == 0)
+			if (sound == 0)
 			{
 				if (!tigerAttackSource.isPlaying)
 				{
 					tigerAttackSource.Play();
 				}
 			}
-			else if(animation == 1)
+			else if(sound == 1)
 			{
 				if (!CrocodileAttackSource.isPlaying)
 				{
 					CrocodileAttackSource.Play ();
 				}
 			}	
-			else if (animation == 3)
+			else if (sound == 3)
 			{
 				if (!LevelCompleteSource.isPlaying)
 				{		
 					LevelCompleteSource.Play();	
 				}
 			}
-			else if(animation == 4)
+			else if(sound == 4)
 			{
 				if (!LevelFailSource.isPlaying)
 				{	
 					LevelFailSource.Play();
 				}
 			}
-			else if (animation == 2)
+			else if (sound == 2)
 			{
 				// Eating has no isPlaying check and restarts on every call.
 				eatingSource.Play();
 			}
-			else if (animation == -1)
+			else if (sound == -1)
 			{
 				bgMusicAudioSource.Play();
 			}
-			else if (animation == 5)
+			else if (sound == 5)
 			{
 				if (!tigerDeathSource.isPlaying)
 				{
 					tigerDeathSource.Play();
 				}
 			}
-			else if (animation == 6)
+			else if (sound == 6)
 			{
 				if (!smallAttackSource.isPlaying)
 				{
 					smallAttackSource.Play();
 				}
 			}
-			else if (animation == 7)
+			else if (sound == 7)
 			{
 				if (!runSource.isPlaying)
 				{
 					runSource.Play();
 				}
 			}
-			else if (animation == 8)
+			else if (sound == 8)
 			{
 				if (!waterSplashSource.isPlaying)
 				{
 					waterSplashSource.Play();
 				}	
 			}
-			else if (animation == 9)
+			else if (sound == 9)
 			{
 				if (!crashSource.isPlaying)
 				{
 					crashSource.Play();
 				}	
 			}
-			else if (animation == 11)
+			else if (sound == 11)
 			{
 				if (!HowlingSource.isPlaying)
 				{
 					HowlingSource.Play();
 				}	
 			}
-			else if (animation == 12)
+			else if (sound == 12)
 			{
 				if (!DeerDeathSource.isPlaying)
 				{
 					DeerDeathSource.Play();
 				}
 			}	
-			else if (animation == 14)
+			else if (sound == 14)
 			{
 				if (!HorseDeathSource.isPlaying)
 				{
 					HorseDeathSource.Play();
 				}
 			}	
-			else if (animation == 15)
+			else if (sound == 15)
 			{
 				if (!ZebraDeathSource.isPlaying)
 				{
 					ZebraDeathSource.Play();
 				}
 			}
-			else if (animation == 13)
+			else if (sound == 13)
 			{
 				if (!ElephantSource.isPlaying)
 				{
@@ -212,7 +212,7 @@ public class AudioScript : MonoBehaviour
 			}
 		}
 		
-			else if (animation == -2)
+			else if (sound == -2)
 		{
 			// Reached only when sounds are disabled; with sounds on, -2 matches no branch.
 			bgMusicAudioSource.Stop();
