@@ -68,13 +68,13 @@ public class CheetahBehaviour : MonoBehaviour
 						// OnTriggerStay every 5 s, arms it again.
 						isHitArmed = false;
 						Health = Health - 10;	
-						float x = Health;
+						float HealthToUpdate = Health;
 						// Bar width scale: Health 100 gives 0.1, 90 gives 0.09.
-						x = x / 1000;
-						if (x < 0) {
+						HealthToUpdate = HealthToUpdate / 1000;
+						if (HealthToUpdate < 0) {
 								Red.SetActive (false);
 						}
-						Red.transform.localScale = new Vector3 (x , .1f, .1f);
+						Red.transform.localScale = new Vector3 (HealthToUpdate , .1f, .1f);
 						isBite = false;
 						if (Health <= 0) {
 						isBite = false;

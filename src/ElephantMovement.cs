@@ -99,15 +99,15 @@ public class ElephantMovement : MonoBehaviour {
 		{
 				isHitArmed=false;
 			Health-= 20f;
-			float R =Health;
+			float HealthToUpdate =Health;
 				// Bar width is half the health fraction, so 80 health gives an x scale of 0.4.
-				R/= 200f;
-				if(R<0f)
+				HealthToUpdate/= 200f;
+				if(HealthToUpdate<0f)
 				{
 					Red.SetActive(false);
 				
 				}
-				Red.transform.localScale = new Vector3(R,1,1);	
+				Red.transform.localScale = new Vector3(HealthToUpdate,1,1);	
 			isBite=false;
 			if(Health<=0f)
 			{
