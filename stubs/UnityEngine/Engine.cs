@@ -128,7 +128,7 @@ namespace UnityEngine
 
 		static bool Live(MonoBehaviour b) { return !b.destroyed && b.enabled && b.gameObject.activeInHierarchy; }
 
-		internal static IEnumerable<Collider> Colliders() { return objects.Where(o => o.activeInHierarchy).SelectMany(o => o.GetComponents<Collider>()).Where(c => c.enabled).ToList(); }
+		internal static List<Collider> Colliders() { return objects.Where(o => o.activeInHierarchy).SelectMany(o => o.GetComponents<Collider>()).Where(c => c.enabled).ToList(); }
 
 		internal static void RequestLoad(int index, string name)
 		{
@@ -228,7 +228,7 @@ namespace UnityEngine
 		/// </summary>
 		static void Contacts()
 		{
-			List<Collider> all = Colliders().ToList();
+			List<Collider> all = Colliders();
 			HashSet<Tuple<Collider, Collider>> now = new HashSet<Tuple<Collider, Collider>>();
 			for (int i = 0; i < all.Count; i++)
 				for (int j = i + 1; j < all.Count; j++)
